@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace AudioMarkerCutter
+{
+    public partial class App : Application
+    {
+    }
+}
