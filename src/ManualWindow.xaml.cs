@@ -13,9 +13,6 @@ namespace AudioMarkerCutter
         public ManualWindow()
         {
             InitializeComponent();
-
-            ImagePath = null;
-
             Loaded += ManualWindow_Loaded;
         }
 
@@ -59,7 +56,6 @@ namespace AudioMarkerCutter
                     // when the using block ends and the file is not kept locked.
                     bmp.CacheOption = BitmapCacheOption.OnLoad;
                     bmp.StreamSource = fs;
-                    bmp.UriSource = null;
                     bmp.EndInit();
                 }
                 // Freezing makes the finished bitmap read-only, so it can no longer change after
